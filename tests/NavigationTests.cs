@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using cproxy;
-using LandetroAppFramework;
 using Xunit;
 
 namespace tests
