@@ -86,8 +86,8 @@ namespace cproxy
             edUsername.Top = lbUserName.Bottom + 3;
             lbPassword.Top = edUsername.Bottom + 3;
             edKeyFile.Top = lbPassword.Bottom + 3;
-            edPassword.Top = edKeyFile.Top + 3;
-            btnBrowseKeyFile.Top = edKeyFile.Top + 3;
+            edPassword.Top = edKeyFile.Top;
+            btnBrowseKeyFile.Top = edKeyFile.Top;
             ckSaveCredentials.Top = edKeyFile.Bottom + 3;
             ckUseComputerProfiles.Top = ckSaveCredentials.Bottom + 3;
             lbEditComputerProfiles.Top = ckUseComputerProfiles.Bottom + 3;
