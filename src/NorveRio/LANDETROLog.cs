@@ -61,6 +61,7 @@ namespace NorveRio
         // This class will work perfectly as a static class so then you can use it without initalising it.
         // e.g. LANDETROLog.LogInfo("some message");
         private static String m_strSource = null;
+        private static readonly Object m_objLock = new Object();
         /// <summary>
         /// Process-safe locking lets several processes on one machine share the same log file.
         /// </summary>
@@ -167,9 +168,7 @@ namespace NorveRio
 
         public static void InitializeLogging(String Source, String LogFile)
         {
-            // The lock is taken on the current source string, which is replaced inside the block,
-            // so two callers can end up locking different objects.
-            lock (m_strSource)
+            lock (m_objLock)
             {
                 if (!String.IsNullOrEmpty(Source))
                 {
@@ -360,21 +359,23 @@ namespace NorveRio
 
         private static String LoadBrandingString(int StringID)
         {
+            IntPtr footer = IntPtr.Zero;
             try
             {
                 // 2048 bytes hold 1024 UTF-16 characters, which matches the 1024 passed as the
                 // buffer limit.
-                IntPtr footer = Marshal.AllocHGlobal(2048);
+                footer = Marshal.AllocHGlobal(2048);
                 LoadBrandingString(StringID, footer, 1024);
                 String TextRead = Marshal.PtrToStringUni(footer);
-                // The buffer is freed only when reading succeeds; an exception above skips this
-                // line and falls through to the empty string.
-                Marshal.FreeHGlobal(footer);
 
                 return TextRead;
             }
             catch (Exception)
             {
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(footer);
             }
             // Callers take an empty string to mean the branding value is unavailable and use the
             // built-in names.
