@@ -56,9 +56,9 @@ namespace cproxy
 			// The designer code sets each tree's Images to null, so the shared image list has to
 			// be assigned after this call.
 			InitializeComponent();
-            (treeNavigationPanelEx1 as LandetroAppFramework.UI.TreeNavigationPanel).Images = imageList;
-            (treeNavigationPanelEx2 as LandetroAppFramework.UI.TreeNavigationPanel).Images = imageList;
-            (treeNavigationPanelEx3 as LandetroAppFramework.UI.TreeNavigationPanel).Images = imageList;
+            treeNavigationPanelEx1.Images = imageList;
+            treeNavigationPanelEx2.Images = imageList;
+            treeNavigationPanelEx3.Images = imageList;
             nodes = new Dictionary<string, TreeNode>();
 
             LANDETROLog.InitializeLogging("CompositeProxy", "framework");
@@ -707,8 +707,7 @@ namespace cproxy
             SetControlsState();
 
             // notify security scanner
-            string xml = ChangeCredentialsXml;
-            Framework.SendRequest(this.ID, "idSecurityScanner", "ChangeCredentials", false, new object[] { xml });
+            Framework.SendRequest(this.ID, "idSecurityScanner", "ChangeCredentials", false, new object[] { ChangeCredentialsXml });
         }
 
         /// <summary>
@@ -723,8 +722,7 @@ namespace cproxy
             options.DisconnectSnapshot();
 
             // notify security scanner
-            string xml = ChangeCredentialsXml;
-            Framework.SendRequest(this.ID, "idSecurityScanner", "ChangeCredentials", false, new object[] { xml });
+            Framework.SendRequest(this.ID, "idSecurityScanner", "ChangeCredentials", false, new object[] { ChangeCredentialsXml });
         }
 
         /// <summary>
@@ -747,8 +745,7 @@ namespace cproxy
             pass.SaveUpdates(PasswordStorageTypeGuid);
 
             // notify security scanner
-            string xml = ChangeCredentialsXml;
-            Framework.SendRequest(this.ID, "idSecurityScanner", "ChangeCredentials", false, new object[] { xml });
+            Framework.SendRequest(this.ID, "idSecurityScanner", "ChangeCredentials", false, new object[] { ChangeCredentialsXml });
         }
 
         /// <summary>
@@ -770,8 +767,7 @@ namespace cproxy
             options.DisconnectSnapshot();
 
             // notify security scanner
-            string xml = ChangeCredentialsXml;
-            Framework.SendRequest(this.ID, "idSecurityScanner", "ChangeCredentials", false, new object[] { xml });
+            Framework.SendRequest(this.ID, "idSecurityScanner", "ChangeCredentials", false, new object[] { ChangeCredentialsXml });
         }
 
         /// <summary>
@@ -792,8 +788,7 @@ namespace cproxy
             }
             options.DisconnectSnapshot();
             // notify security scanner
-            string xml = ChangeCredentialsXml;
-            Framework.SendRequest(this.ID, "idSecurityScanner", "ChangeCredentials", false, new object[] { xml });
+            Framework.SendRequest(this.ID, "idSecurityScanner", "ChangeCredentials", false, new object[] { ChangeCredentialsXml });
         }
 
         private void lbEditComputerProfiles_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -835,8 +830,7 @@ namespace cproxy
             pass.SaveUpdates(PasswordStorageTypeGuid);
 
             // notify security scanner
-            string xml = ChangeCredentialsXml;
-            Framework.SendRequest(this.ID, "idSecurityScanner", "ChangeCredentials", false, new object[] { xml });
+            Framework.SendRequest(this.ID, "idSecurityScanner", "ChangeCredentials", false, new object[] { ChangeCredentialsXml });
         }
 
         /// <summary>
