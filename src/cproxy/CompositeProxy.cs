@@ -638,7 +638,7 @@ namespace cproxy
         /// </summary>
         private void SetControlsState()
         {
-            if (cbUsing.SelectedIndex == 1 || cbUsing.SelectedIndex == 3) //Alt Creds or Key File
+            if (cbUsing.SelectedIndex == 1 || cbUsing.SelectedIndex == LogonTypePrivateKeyFile) //Alt Creds or Key File
             {
                 // enable alternative credentials stuff
                 edUsername.Enabled = true;
