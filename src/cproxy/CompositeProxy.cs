@@ -483,7 +483,7 @@ namespace cproxy
 		/// The id in the node Tag chooses the page part. A null part clears the context menu. The
 		/// other two trees are unselected and unbolded so only one tree shows the current part.
 		/// </summary>
-		private void treeNavigationPanel1_AfterSelect(object sender, TreeViewEventArgs e)
+		private void treeNavigationPanelEx1_AfterSelect(object sender, TreeViewEventArgs e)
 		{
 			LANDETROLog.LogInfo(">> {0}", e.Node.Tag);
 
@@ -1110,7 +1110,7 @@ namespace cproxy
             this.treeNavigationPanelEx1.ShowLines = true;
             this.treeNavigationPanelEx1.ShowRootLines = false;
             this.treeNavigationPanelEx1.TreeContextMenu = null;
-            this.treeNavigationPanelEx1.AfterSelect += new TreeViewEventHandler(this.treeNavigationPanel1_AfterSelect);
+            this.treeNavigationPanelEx1.AfterSelect += new TreeViewEventHandler(this.treeNavigationPanelEx1_AfterSelect);
             // 
             // treeNavigationPanelEx2
             // 
