@@ -366,9 +366,7 @@ namespace NorveRio
                 // buffer limit.
                 footer = Marshal.AllocHGlobal(2048);
                 LoadBrandingString(StringID, footer, 1024);
-                String TextRead = Marshal.PtrToStringUni(footer);
-
-                return TextRead;
+                return Marshal.PtrToStringUni(footer);
             }
             catch (Exception)
             {
