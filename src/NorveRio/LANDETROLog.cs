@@ -359,21 +359,21 @@ namespace NorveRio
 
         private static String LoadBrandingString(int StringID)
         {
-            IntPtr footer = IntPtr.Zero;
+            IntPtr buffer = IntPtr.Zero;
             try
             {
                 // 2048 bytes hold 1024 UTF-16 characters, which matches the 1024 passed as the
                 // buffer limit.
-                footer = Marshal.AllocHGlobal(2048);
-                LoadBrandingString(StringID, footer, 1024);
-                return Marshal.PtrToStringUni(footer);
+                buffer = Marshal.AllocHGlobal(2048);
+                LoadBrandingString(StringID, buffer, 1024);
+                return Marshal.PtrToStringUni(buffer);
             }
             catch (Exception)
             {
             }
             finally
             {
-                Marshal.FreeHGlobal(footer);
+                Marshal.FreeHGlobal(buffer);
             }
             // Callers take an empty string to mean the branding value is unavailable and use the
             // built-in names.
